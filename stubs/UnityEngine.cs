@@ -110,7 +110,7 @@ namespace UnityEngine
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.Euler (0, 0, 0);
 		public Vector3 localPosition { get => position; set => position = value; }
-		public Quaternion localRotation { get => rotation; set => rotation = value; }
+		public Quaternion localRotation => rotation;
 		public Vector3 localEulerAngles { set => rotation = Quaternion.Euler (value.x, value.y, value.z); }
 		public Vector3 forward => rotation * new Vector3 (0, 0, 1);
 		public Vector3 right => rotation * new Vector3 (1, 0, 0);
