@@ -14,8 +14,8 @@ public class boat : MonoBehaviour {
 	private Rigidbody rbody;
 	private int maxjump;
 	private bool jump_up;
-	private float movement_direction;
-	private float movement_rotation; 
+	private float last_height;
+	private float last_h; 
 	private bool move_left = true;
 	private bool move_right = true;
 	private bool big_air;
@@ -29,9 +29,9 @@ public class boat : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// movement_direction holds last frame's height (set at the end of Update), so jump_up
+		// last_height is set at the end of Update, so jump_up
 		// means the boat rose more than 0.01 since the previous frame.
-		if (transform.position.y - movement_direction > 0.01) 
+		if (transform.position.y - last_height > 0.01) 
 		{
 			jump_up = true;
 		} 
@@ -42,9 +42,9 @@ public class boat : MonoBehaviour {
 
 
 
-		// movement_rotation is last frame's girl.h, so move_left means h fell this frame and
+		// last_h is last frame's girl.h, so move_left means h fell this frame and
 		// move_right means it rose.
-		if (movement_rotation - girl.h > 0.0f) 
+		if (last_h - girl.h > 0.0f) 
 		{
 			move_left = true;
 		} 
@@ -53,7 +53,7 @@ public class boat : MonoBehaviour {
 			move_left = false;
 		}
 
-		if (girl.h - movement_rotation > 0.0f) 
+		if (girl.h - last_h > 0.0f) 
 		{
 			move_right = true;
 		} 
@@ -186,8 +186,8 @@ public class boat : MonoBehaviour {
 		}
 
 		// Stored last so the next frame compares against this frame.
-		movement_direction = transform.position.y;
-		movement_rotation = girl.h;
+		last_height = transform.position.y;
+		last_h = girl.h;
 	}
 	
 	
