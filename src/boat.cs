@@ -112,7 +112,7 @@ public class boat : MonoBehaviour {
 			} 
 			else 
 			{
-				if (girl.h < 0.0f && rbody.transform.position.y < 4 * 1 && move_left) 
+				if (girl.h < 0.0f && rbody.transform.position.y < 4 && move_left) 
 				{
 					if (girl.hh - body_angle < 0)
 					{
@@ -151,7 +151,7 @@ public class boat : MonoBehaviour {
 			} 
 			else 
 			{
-				if (girl.h > 0.0f && rbody.transform.position.y < 4 * 1 && move_right) 
+				if (girl.h > 0.0f && rbody.transform.position.y < 4 && move_right) 
 				{
 					if (body_angle - girl.hh < 15) 
 					{
